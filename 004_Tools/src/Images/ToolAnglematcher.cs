@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Tools.Images
+{
+    public partial class ToolAngleMatcher : UserControl
+    {
+        /// <summary>
+        /// Image shown inside the angle-copy chit.
+        /// </summary>
+        public ToolAngleMatcher()
+        {
+            InitializeComponent();
+        }
+    }
+}
