@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace Geometries
 {
-    public enum ElementAppearance { SOLUTION, PAPER, TEMPORARY }
+    public enum ElementAppearance { SOLUTION, PAPER, TEMPORARY, Principal = PAPER, Help = TEMPORARY }
     /// <summary>
     /// Every shape on the canvas draws itself and lists its crossings with another element.
     /// </summary>
