@@ -14,6 +14,7 @@ namespace Geometries
         {
             this.textLayer = textLayer;
             this.chitText = new ChitText(text, textLayer, pressToClose);
+            this.textBlock.Text = text;
         }
 
         private ChitText chitText;
@@ -23,8 +24,6 @@ namespace Geometries
 
         public void Draw()
         {
-            // Speaks the text of the empty textBlock field, not the text passed to the
-            // constructor.
             SpeechSynthesizer synth = new SpeechSynthesizer();
             synth.SelectVoiceByHints(VoiceGender.Female, VoiceAge.Adult);
             synth.SpeakAsync(textBlock.Text);
