@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using Geometries;
@@ -90,18 +91,24 @@ namespace Tools.Builders
             // Finishing
             if (steps == 0)
             {
-                // The product is built only from the reference angle's points; the target centre
-                // and edge are stored but not used here.
-                Segment secondRef = new Segment(firstAngleCenter.Position, firstAngleFirstEdge.Position, 
-                    PaperLayer, ElementAppearance.Principal);
-
-                // Clone places a copy of the reference segment at the given connector.
-                Segment secondEdge = secondRef.Clone(firstAngleSecondEdge);
+                // The reference angle, from its first edge to its second, is turned on from the
+                // target's first edge; the copy is as long as the reference's second edge.
+                Angle reference = Direction(firstAngleCenter, firstAngleSecondEdge) - Direction(firstAngleCenter, firstAngleFirstEdge);
+                Segment secondEdge = new Segment(secondAngleCenter.Position, Direction(secondAngleCenter, secondAngleFirstEdge) + reference,
+                    (firstAngleSecondEdge.Position - firstAngleCenter.Position).Length, PaperLayer, ElementAppearance.Principal);
 
                 Product = secondEdge;
 
                 Finish();
             }
+        }
+
+        /// <summary>
+        /// Measured as the Segment constructors measure it, with Y growing upwards.
+        /// </summary>
+        static Angle Direction(Connector center, Connector edge)
+        {
+            return Angle.FromRadians(Math.Atan2(center.Position.Y - edge.Position.Y, edge.Position.X - center.Position.X));
         }
 
         public override void Undo()
