@@ -310,7 +310,7 @@ namespace Geometries
                 if (line.Y1 == line.Y2 && s.line.Y1 == s.line.Y2) return points;
 
                 double a_slope, a_b, b_slope, b_b;
-                int Xx, Yx;
+                double Xx, Yx;
                 double a_min_x, a_max_x, a_min_y, a_max_y;
                 double b_min_x, b_max_x, b_min_y, b_max_y;
 
@@ -363,8 +363,8 @@ namespace Geometries
                 b_b = -(s.line.Y2 - s.line.Y1) / (s.line.X2 - s.line.X1) * s.line.X1 + s.line.Y1;
 
                 // Se calculan las posiciones
-                Xx = Convert.ToInt32((a_b - b_b) / (b_slope - a_slope));
-                Yx = Convert.ToInt32(a_slope * (a_b - b_b) / (b_slope - a_slope) + a_b);
+                Xx = Math.Round((a_b - b_b) / (b_slope - a_slope));
+                Yx = Math.Round(a_slope * (a_b - b_b) / (b_slope - a_slope) + a_b);
 
                 // Se calculan los ámbitos
                 a_min_x = Math.Min(line.X1, line.X2);
