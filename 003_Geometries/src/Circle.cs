@@ -126,8 +126,8 @@ namespace Geometries
                 double upperBound = Math.Max(another.Y1, another.Y2);
                 double lowerBound = Math.Min(another.Y1, another.Y2);
 
-                // Slope and intercept of the segment's line; a vertical segment makes X2 minus X1
-                // zero, so m and q become infinite or NaN.
+                // Slope and intercept of the segment's line; a vertical segment has none, so its
+                // crossings are taken at its own X.
                 double m = (another.Y2 - another.Y1) / (another.X2 - another.X1);
                 double q = another.Y1 - ((another.Y2 - another.Y1) / ((another.X2 - another.X1))) * another.X1;
 
@@ -148,11 +148,21 @@ namespace Geometries
                 // and the range checks below then reject both roots.
                 double x1 = (-B + Math.Sqrt((B * B) - 4 * (A) * (C))) / (2 * A);
                 double y1 = m * x1 + q;
+                if (another.X1 == another.X2)
+                {
+                    x1 = another.X1;
+                    y1 = y0 - Math.Sqrt(r * r - (x1 - x0) * (x1 - x0));
+                }
 
                 Punto intersezione1 = new Punto(x1, y1);
 
                 double x2 = (-B - Math.Sqrt((B * B) - 4 * (A) * (C))) / (2 * A);
                 double y2 = m * x2 + q;
+                if (another.X1 == another.X2)
+                {
+                    x2 = another.X1;
+                    y2 = y0 + Math.Sqrt(r * r - (x2 - x0) * (x2 - x0));
+                }
 
                 Punto intersezione2 = new Punto(x2, y2);
 
@@ -191,11 +201,21 @@ namespace Geometries
 
                 double x1 = (-B + Math.Sqrt((B * B) - 4 * (A) * (C))) / (2 * A);
                 double y1 = m * x1 + q;
+                if (another.X1 == another.X2)
+                {
+                    x1 = another.X1;
+                    y1 = y0 - Math.Sqrt(r * r - (x1 - x0) * (x1 - x0));
+                }
 
                 Punto intersezione1 = new Punto(x1, y1);
 
                 double x2 = (-B - Math.Sqrt((B * B) - 4 * (A) * (C))) / (2 * A);
                 double y2 = m * x2 + q;
+                if (another.X1 == another.X2)
+                {
+                    x2 = another.X1;
+                    y2 = y0 + Math.Sqrt(r * r - (x2 - x0) * (x2 - x0));
+                }
 
                 Punto intersezione2 = new Punto(x2, y2);
 

@@ -26,6 +26,7 @@ namespace Geometries
         {
             SpeechSynthesizer synth = new SpeechSynthesizer();
             synth.SelectVoiceByHints(VoiceGender.Female, VoiceAge.Adult);
+            synth.SpeakCompleted += (sender, e) => synth.Dispose();
             synth.SpeakAsync(textBlock.Text);
             // The chit is added to the layer each time Draw runs, so a second call adds the same
             // control again.

@@ -17,8 +17,7 @@ namespace Geometries
             {
                 Punto p1 = new Punto(c1.center.X + c1.radius * Math.Cos(t), c1.center.Y + c1.radius * Math.Sin(t));
                 Punto p2 = new Punto(c1.center.X + c1.radius * Math.Cos(t + 0.01), c1.center.Y + c1.radius * Math.Sin(t + 0.01));
-                // p3 is built with t + 0.01 just like p2, so it is not the sample behind p1.
-                Punto p3 = new Punto(c1.center.X + c1.radius * Math.Cos(t + 0.01), c1.center.Y + c1.radius * Math.Sin(t + 0.01));
+                Punto p3 = new Punto(c1.center.X + c1.radius * Math.Cos(t - 0.01), c1.center.Y + c1.radius * Math.Sin(t - 0.01));
 
                 for (double u = 0; u < 2 * Math.PI; u += 0.01)
                 {

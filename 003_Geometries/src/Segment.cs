@@ -94,10 +94,8 @@ namespace Geometries
 
             // Se establece el estilo
             SolidColorBrush brush = new SolidColorBrush(Colors.LightGray);
-            // Here the stroke is always light gray; the magenta brush chosen below reaches only
-            // the markers.
-            line.Stroke = new SolidColorBrush(Colors.LightGray);
             if (behaviour == ElementAppearance.SOLUTION) brush = new SolidColorBrush(Colors.Magenta);
+            line.Stroke = brush;
             line.StrokeThickness = 3;
 
             // Se añaden los marcadores de distinción
@@ -134,9 +132,10 @@ namespace Geometries
             line.X2 = end.X;
             line.Y2 = end.Y;
 
-            // This constructor sets no Stroke on the line itself; only the markers get the brush.
+            // Se establece el estilo
             SolidColorBrush brush = new SolidColorBrush(Colors.LightGray);
             if (behaviour == ElementAppearance.SOLUTION) brush = new SolidColorBrush(Colors.Magenta);
+            line.Stroke = brush;
             line.StrokeThickness = 3;
 
             // Se añaden los marcadores de distinción
@@ -328,9 +327,8 @@ namespace Geometries
                     // Se comprueba que la interseccion este dentro de las lineas
                     double min_y = Math.Min(line.Y1, line.Y2);
                     double max_y = Math.Max(line.Y1, line.Y2);
-                    // Only the vertical segment's Y range is checked here; the other segment's X
-                    // range is not tested.
-                    if (y < min_y || y > max_y) return points;
+                    // The crossing must also lie within the other segment's X range.
+                    if (y < min_y || y > max_y || line.X1 < s.line.X1 || line.X1 > s.line.X2) return points;
 
                     Punto _Punto = new Punto(x, y);
                     points.Add(_Punto);
@@ -349,7 +347,7 @@ namespace Geometries
                     // Se comprueba que la interseccion este dentro de las lineas
                     double min_y = Math.Min(s.line.Y1, s.line.Y2);
                     double max_y = Math.Max(s.line.Y1, s.line.Y2);
-                    if (y < min_y || y > max_y) return points;
+                    if (y < min_y || y > max_y || s.line.X1 < line.X1 || s.line.X1 > line.X2) return points;
 
                     Punto _Punto = new Punto(x, y);
                     points.Add(_Punto);
@@ -404,10 +402,22 @@ namespace Geometries
 
                 double posX_1 = (-b2 + Math.Sqrt(b2 * b2 - 4 * a2 * c2)) / (2 * a2);
                 double posY_1 = slope * posX_1 + b;
+                // A vertical segment has no slope: it meets the circle at its own X, above and
+                // below the centre.
+                if (line.X1 == line.X2)
+                {
+                    posX_1 = line.X1;
+                    posY_1 = centerY - Math.Sqrt(radio * radio - (posX_1 - centerX) * (posX_1 - centerX));
+                }
                 Punto point_1 = new Punto(posX_1, posY_1);
 
                 double posX_2 = (-b2 - Math.Sqrt(b2 * b2 - 4 * a2 * c2)) / (2 * a2);
                 double posY_2 = slope * posX_2 + b;
+                if (line.X1 == line.X2)
+                {
+                    posX_2 = line.X1;
+                    posY_2 = centerY + Math.Sqrt(radio * radio - (posX_2 - centerX) * (posX_2 - centerX));
+                }
                 Punto point_2 = new Punto(posX_2, posY_2);
 
                 double min_y = Math.Min(line.Y1, line.Y2);

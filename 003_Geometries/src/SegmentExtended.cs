@@ -166,7 +166,7 @@ namespace Geometries
                     // Se comprueba que la interseccion este dentro de las lineas
                     double min_y = Math.Min(line.Y1, line.Y2);
                     double max_y = Math.Max(line.Y1, line.Y2);
-                    if (y < min_y || y > max_y) return points;
+                    if (y < min_y || y > max_y || line.X1 < s.line.X1 || line.X1 > s.line.X2) return points;
 
                     Punto _Punto = new Punto(x, y);
                     points.Add(_Punto);
@@ -185,7 +185,7 @@ namespace Geometries
                     // Se comprueba que la interseccion este dentro de las lineas
                     double min_y = Math.Min(s.line.Y1, s.line.Y2);
                     double max_y = Math.Max(s.line.Y1, s.line.Y2);
-                    if (y < min_y || y > max_y) return points;
+                    if (y < min_y || y > max_y || s.line.X1 < line.X1 || s.line.X1 > line.X2) return points;
 
                     Punto _Punto = new Punto(x, y);
                     points.Add(_Punto);
@@ -237,12 +237,24 @@ namespace Geometries
 
                 double posX_1 = (-b2 + Math.Sqrt(b2 * b2 - 4 * a2 * c2)) / (2 * a2);
                 double posY_1 = slope * posX_1 + b;
+                // A vertical ray has no slope: it meets the circle at its own X, above and below
+                // the centre.
+                if (line.X1 == line.X2)
+                {
+                    posX_1 = line.X1;
+                    posY_1 = centerY - Math.Sqrt(radio * radio - (posX_1 - centerX) * (posX_1 - centerX));
+                }
                 Punto point_1 = new Punto(posX_1, posY_1);
 
                 double posX_2 = (-b2 - Math.Sqrt(b2 * b2 - 4 * a2 * c2)) / (2 * a2);
                 // Unlike Segment, hits are bounded by min and max X because the ray ends may lie
                 // in either order.
                 double posY_2 = slope * posX_2 + b;
+                if (line.X1 == line.X2)
+                {
+                    posX_2 = line.X1;
+                    posY_2 = centerY + Math.Sqrt(radio * radio - (posX_2 - centerX) * (posX_2 - centerX));
+                }
                 Punto point_2 = new Punto(posX_2, posY_2);
 
                 double min_x = Math.Min(line.X1, line.X2);
