@@ -39,7 +39,9 @@ namespace Tools
                 this.Clicked(this, new EventArgs());
             }
 
-            // Subscribed on every click and removed only in Stop.
+            // Only a tool that turned on listens to its builder; the manager stops one that
+            // turned off.
+            if (!IsActive) return;
             builder.DrawComplete += new DrawingCompletedEventHandler (builder_DrawComplete);
 			builder.Start();
 		}

@@ -121,11 +121,12 @@ namespace Tools.Builders
 
         void DeleteTemporaries()
         {
-            // Only connector temporaries leave the connector layer; other elements become null
-            // casts and Remove(null) does nothing.
+            // Connector temporaries leave the connector layer; a hint leaves the temporary layer,
+            // which holds only hints.
             for (int i = 0; i < temporaries.Count; i++)
             {
                 Connector c = temporaries[i] as Connector;
+                if (c == null) this.TemporaryLayer.Children.Clear();
                 this.ConnectorLayer.Children.Remove(c);
             }
 

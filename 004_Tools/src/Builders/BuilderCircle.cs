@@ -35,10 +35,12 @@ namespace Tools.Builders
             // Finishing
             if (steps == 0)
             {
-                // Clicking the centre twice leaves steps at zero without finishing; later clicks
-                // are ignored until Stop resets.
+                // Clicking the centre again keeps waiting for the point that gives the radius.
                 if (center == another)
+                {
+                    steps++;
                     return;
+                }
 
                 // The segment exists only to measure the radius; e.g. centre (0,0) and point (3,4)
                 // give 5.

@@ -34,10 +34,12 @@ namespace Tools.Builders
             // Finishing
             if (steps == 0)
             {
-                // The same connector twice leaves steps at zero with no product until the builder
-                // is stopped.
+                // The same connector twice keeps waiting for the second point.
                 if (first == second)
+                {
+                    Undo();
                     return;
+                }
 
                 Segment segment = new Segment(first.Position, second.Position, PaperLayer, ElementAppearance.Principal);
 
