@@ -84,7 +84,7 @@ namespace Geometries
             if (geometry.GetType() == typeof(Circle))
             {
                 Circle c1 = geometry as Circle;
-                Circle c2 = this as Circle;
+                Circle c2 = this;
 
                 for (double t = 0; t < 2 * Math.PI; t += 0.01)
                 {
@@ -94,17 +94,17 @@ namespace Geometries
 
                     for (double u = 0; u < 2 * Math.PI; u += 0.01)
                     {
-                        Point centro = new Point(c1.center.X + c1.radius * Math.Cos(u), c1.center.Y + c1.radius * Math.Sin(u));
-                        double distanzaP1FromCentro = DistanceFrom(p2, centro);
-                        double distanzaP2FromCentro = DistanceFrom(p1, centro);
-                        double distanzaP3FromCentro = DistanceFrom(p3, centro);
-                        if ((distanzaP2FromCentro <= distanzaP3FromCentro) && (distanzaP2FromCentro <= distanzaP1FromCentro))
+                        Point other = new Point(c1.center.X + c1.radius * Math.Cos(u), c1.center.Y + c1.radius * Math.Sin(u));
+                        double distanzaP1FromOther = DistanceFrom(p1, other);
+                        double distanzaP2FromOther = DistanceFrom(p2, other);
+                        double distanzaP3FromOther = DistanceFrom(p3, other);
+                        if ((distanzaP1FromOther <= distanzaP3FromOther) && (distanzaP1FromOther <= distanzaP2FromOther))
                         {
-                            Punto p11 = new Punto(p1.X, p1.Y);
-                            Punto centroint = new Punto(centro.X, centro.Y);
-                            if (p11 == centroint)
+                            Punto roundedP1 = new Punto(p1.X, p1.Y);
+                            Punto roundedOther = new Punto(other.X, other.Y);
+                            if (roundedP1 == roundedOther)
                             {
-                                intersezioni.Add(p11);
+                                intersezioni.Add(roundedP1);
                                 // After a hit, the outer angle skips ahead by pi/32, about 0.098
                                 // radians, so neighbouring samples of the same crossing are not
                                 // added again.
@@ -120,7 +120,6 @@ namespace Geometries
             {
                 Line another = ((geometry as Segment).line);
 
-                Circle b = this;
                 // RETTA SEGMENTO
 
                 double upperBound = Math.Max(another.Y1, another.Y2);
@@ -133,9 +132,9 @@ namespace Geometries
 
                 // CIRCONFERENZA
 
-                double x0 = b.center.X;
-                double y0 = b.center.Y;
-                double r = b.radius;
+                double x0 = center.X;
+                double y0 = center.Y;
+                double r = radius;
 
                 // Putting y = m x + q into the circle equation gives A x squared + B x + C = 0.
                 // For centre (0,0), radius 5 and the line y = 0, A is 1, B is 0 and C is -25, so x
@@ -182,8 +181,6 @@ namespace Geometries
             {
                 Line another = ((geometry as SegmentExtended).line);
 
-                Circle b = this;
-
                 // RETTA SEGMENTO
 
                 double m = (another.Y2 - another.Y1) / (another.X2 - another.X1);
@@ -191,9 +188,9 @@ namespace Geometries
 
                 // CIRCONFERENZA
 
-                double x0 = b.center.X;
-                double y0 = b.center.Y;
-                double r = b.radius;
+                double x0 = center.X;
+                double y0 = center.Y;
+                double r = radius;
 
                 double A = 1 + m * m;
                 double B = 2 * m * q - 2 * x0 - 2 * m * y0;

@@ -47,13 +47,10 @@ namespace Geometries
             StoryboardOpacity.RepeatBehavior = new RepeatBehavior(new TimeSpan(0, 0, 1));
             this.BeginAnimation(OpacityProperty, StoryboardOpacity);
 
-            ScaleTransform MyScaleTransform = new ScaleTransform();
             // Scales from 15 down to 1 in one second on both axes.
             DoubleAnimation myDoubleAnimationBase = new DoubleAnimation(15, 1, new Duration(TimeSpan.FromSeconds(1)));
-            MyScaleTransform.BeginAnimation(ScaleTransform.ScaleXProperty, myDoubleAnimationBase);
 
-            // The animation runs on a new ScaleTransform set as RenderTransform; MyScaleTransform
-            // is never attached to the control.
+            // The animation runs on a new ScaleTransform set as RenderTransform.
             this.RenderTransform = new ScaleTransform();
             this.RenderTransform.BeginAnimation(ScaleTransform.ScaleXProperty, myDoubleAnimationBase);
             this.RenderTransform.BeginAnimation(ScaleTransform.ScaleYProperty, myDoubleAnimationBase);

@@ -21,12 +21,12 @@ namespace Geometries
 
                 for (double u = 0; u < 2 * Math.PI; u += 0.01)
                 {
-                    Punto centro = new Punto(c2.center.X + c2.radius * Math.Cos(u), c2.center.Y + c2.radius * Math.Sin(u));
-                    double distanzaP1FromCentro = p2.DistanceFrom(centro);
-                    double distanzaP2FromCentro = p1.DistanceFrom(centro);
-                    double distanzaP3FromCentro = p3.DistanceFrom(centro);
-                    if ((distanzaP2FromCentro <= distanzaP3FromCentro) && (distanzaP2FromCentro <= distanzaP1FromCentro))
-                        if (p1 == centro)
+                    Punto other = new Punto(c2.center.X + c2.radius * Math.Cos(u), c2.center.Y + c2.radius * Math.Sin(u));
+                    double distanzaP1FromOther = p1.DistanceFrom(other);
+                    double distanzaP2FromOther = p2.DistanceFrom(other);
+                    double distanzaP3FromOther = p3.DistanceFrom(other);
+                    if ((distanzaP1FromOther <= distanzaP3FromOther) && (distanzaP1FromOther <= distanzaP2FromOther))
+                        if (p1 == other)
                         {
                             intersezioni.Add(p1);
                             t += Math.PI / 16; //aggiunta per evitare ripetizione stessa intersezioni in un intorno per elevazione

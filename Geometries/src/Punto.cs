@@ -17,10 +17,10 @@ namespace Geometries
 
         public double DistanceFrom(Punto p)
         {
-            double thisx = Convert.ToDouble(this.X);
-            double thisy = Convert.ToDouble(this.Y);
-            double px = Convert.ToDouble(p.X);
-            double py = Convert.ToDouble(p.Y);
+            double thisx = X;
+            double thisy = Y;
+            double px = p.X;
+            double py = p.Y;
 
             double d = Math.Sqrt((px - thisx) * (px - thisx) + (py - thisy) * (py - thisy));
 

@@ -200,14 +200,12 @@ namespace Geometries
             // Builds a tick of half-length markerLenght across the segment at middlePoint and
             // stores it in markers; it is drawn only by Draw.
             double xa = 0, xb = 0, ya = 0;
-            double yc = 0;
+            double yb = 0;
             double markerLenght = 10;
             double x = middlePoint.X;
             double y = middlePoint.Y;
             // Pendiente inicial
             double slope = (line.Y2 - line.Y1) / (line.X2 - line.X1);
-            // Despeje de b
-            double b = -line.X1 * slope + line.Y1;
             // Pendiente de la perpendicular
             double p_slope = -1 / slope;
             // Despeje de b perpendicular
@@ -217,7 +215,7 @@ namespace Geometries
             // places the tick straight up and down by markerLenght.
             if (line.Y1 != line.Y2)
             {
-                // Calculo de xa y xd
+                // Calculo de xa y xb
                 double a_2 = (1 + p_slope * p_slope);
                 double b_2 = -2 * x + 2 * p_slope * p_b - 2 * p_slope * y;
                 double c_2 = x * x + p_b * p_b - 2 * p_b * y + y * y - markerLenght * markerLenght;
@@ -226,28 +224,24 @@ namespace Geometries
                 xa = (-b_2 + Math.Sqrt(b_2 * b_2 - 4 * a_2 * c_2)) / (2 * a_2);
                 xb = (-b_2 - Math.Sqrt(b_2 * b_2 - 4 * a_2 * c_2)) / (2 * a_2);
 
-                // Cálculo de ya y yc
+                // Cálculo de ya y yb
                 ya = p_slope * xa + p_b;
-                yc = p_slope * xb + p_b;
+                yb = p_slope * xb + p_b;
             }
             else
             {
                 xa = x;
                 xb = x;
                 ya = y + markerLenght;
-                yc = y - markerLenght;
+                yb = y - markerLenght;
             }
-
-            // Calculo de los puntos
-            Point a = new Point(xa, ya);
-            Point b2 = new Point(xb, yc);
 
             // Dibujo de los puntos
             Line m = new Line();
             m.X1 = xa;
             m.Y1 = ya;
             m.X2 = xb;
-            m.Y2 = yc;
+            m.Y2 = yb;
             m.Stroke = color;
 
             markers.Add(m);
@@ -330,8 +324,7 @@ namespace Geometries
                     // The crossing must also lie within the other segment's X range.
                     if (y < min_y || y > max_y || line.X1 < s.line.X1 || line.X1 > s.line.X2) return points;
 
-                    Punto _Punto = new Punto(x, y);
-                    points.Add(_Punto);
+                    points.Add(new Punto(x, y));
                     return points;
                 }
                 if (s.line.X1 == s.line.X2)
@@ -349,8 +342,7 @@ namespace Geometries
                     double max_y = Math.Max(s.line.Y1, s.line.Y2);
                     if (y < min_y || y > max_y || s.line.X1 < line.X1 || s.line.X1 > line.X2) return points;
 
-                    Punto _Punto = new Punto(x, y);
-                    points.Add(_Punto);
+                    points.Add(new Punto(x, y));
                     return points;
                 }
 

@@ -42,7 +42,7 @@ namespace Geometries
                 line.Y2 = tmpy;
             }
 
-            line.Stroke = new SolidColorBrush(Colors.LightGray); ;
+            line.Stroke = new SolidColorBrush(Colors.LightGray);
             if (behaviour == ElementAppearance.SOLUTION) line.Stroke = new SolidColorBrush(Colors.Magenta);
             line.StrokeThickness = 10;
             line.StrokeDashArray = new DoubleCollection() { 3, 3 };
@@ -168,8 +168,7 @@ namespace Geometries
                     double max_y = Math.Max(line.Y1, line.Y2);
                     if (y < min_y || y > max_y || line.X1 < s.line.X1 || line.X1 > s.line.X2) return points;
 
-                    Punto _Punto = new Punto(x, y);
-                    points.Add(_Punto);
+                    points.Add(new Punto(x, y));
                     return points;
                 }
                 if (s.line.X1 == s.line.X2)
@@ -187,8 +186,7 @@ namespace Geometries
                     double max_y = Math.Max(s.line.Y1, s.line.Y2);
                     if (y < min_y || y > max_y || s.line.X1 < line.X1 || s.line.X1 > line.X2) return points;
 
-                    Punto _Punto = new Punto(x, y);
-                    points.Add(_Punto);
+                    points.Add(new Punto(x, y));
                     return points;
                 }
 
