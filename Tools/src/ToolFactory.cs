@@ -78,9 +78,9 @@ namespace Tools
             toolsList.Children.Add(chitEquilaterialTriangle);
 
 			// Builder
-			BuilderTriangle triangleEquilaterial = new BuilderTriangle(paperLayer, connectorLayer, temporaryLayer);
+			BuilderTriangle builderTriangle = new BuilderTriangle(paperLayer, connectorLayer, temporaryLayer);
 
-			return new Tool(chitEquilaterialTriangle, triangleEquilaterial);
+			return new Tool(chitEquilaterialTriangle, builderTriangle);
 		}
 
         public Tool GetExtendedSegmentTool()

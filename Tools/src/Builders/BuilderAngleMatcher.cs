@@ -75,9 +75,9 @@ namespace Tools.Builders
             {
                 secondAngleCenter = point;
 
-                Infotext txtObject = new Infotext("Click the first edge of target angle", this.TemporaryLayer, ElementAppearance.Help, false);
-                txtObject.Draw();
-                temporaries.Add(txtObject);
+                Infotext textObject = new Infotext("Click the first edge of target angle", this.TemporaryLayer, ElementAppearance.Help, false);
+                textObject.Draw();
+                temporaries.Add(textObject);
             }
 
             // The last click shows no prompt because the shape is built right after.

@@ -52,7 +52,7 @@ namespace Tools.Builders
 
                 this.Product = circle;
                 // Reset before Finish, which resets again through Stop.
-                steps = 2;
+                steps = initialSteps;
                 Finish();
             }
         }

@@ -82,8 +82,8 @@ namespace Tools.Builders
         /// </summary>
         void DisplayTemporaryConnectors()
         {
-            double Cy, T1x, T1y;
-            double c2y = 0;
+            double T1x, T2x, T2y;
+            double T1y = 0;
 
             // Sqrt((ax-bx)^2 + (ay-by)^2)
             double AB = Math.Sqrt(Math.Pow(B.X - A.X, 2) + Math.Pow(B.Y - A.Y,2));
@@ -97,9 +97,6 @@ namespace Tools.Builders
 
             // Slope of AB
             double median_m = (B.Y - A.Y) / (B.X - A.X);
-
-            // AB intercept
-            double median_q = -A.X * median_m + A.Y;
 
             // Slope of the perpendicular bisector of AB (z)
             double median_z = -1 / median_m;                // Passes for M!
@@ -120,26 +117,26 @@ namespace Tools.Builders
                 double new_c = median_Mx * median_Mx + medianz_q * medianz_q - 2 * medianz_q * median_My + median_My * median_My - cateto * cateto;
 
                 // X values
-                Cy = (-new_b + Math.Sqrt(new_b * new_b - 4 * new_a * new_c)) / (2 * new_a);
-                T1x = (-new_b - Math.Sqrt(new_b * new_b - 4 * new_a * new_c)) / (2 * new_a);
+                T1x = (-new_b + Math.Sqrt(new_b * new_b - 4 * new_a * new_c)) / (2 * new_a);
+                T2x = (-new_b - Math.Sqrt(new_b * new_b - 4 * new_a * new_c)) / (2 * new_a);
 
                 // Y values
-                c2y = median_z * Cy + medianz_q;
                 T1y = median_z * T1x + medianz_q;
+                T2y = median_z * T2x + medianz_q;
             }
             else
             {
                 // Bisector treated as vertical: candidates sit straight above and below the
                 // midpoint; e.g. midpoint (2,0) gives (2,3.46) and (2,−3.46).
-                Cy = median_Mx;
                 T1x = median_Mx;
+                T2x = median_Mx;
 
-                c2y = median_My + cateto;
-                T1y = median_My - cateto;
+                T1y = median_My + cateto;
+                T2y = median_My - cateto;
             }
 
-            c = new Point(Cy, c2y);
-            c2 = new Point(T1x, T1y);
+            c = new Point(T1x, T1y);
+            c2 = new Point(T2x, T2y);
 
             // Display them where we expect
             T1 = new Connector(c, ElementAppearance.Help);
